@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Values double as callback keys and as the string index sent to Java; None is 0.
 /// </summary>
-public enum AndroidToolEnum { None, CheckPoints_x2, Stage1, Stage2, Stage3, DoubleEconomy, Skip, Car, Shotgun }
+public enum AndroidToolEnum { None, CheckPoints_x2, Stage1, Stage2, Stage3, DoubleEconomy, Skip, Car, Shotgun, FuHuo, AddTime, AddHP, LockAll }
 public class AndroidTool : MonoBehaviour
 {
     public delegate void AdCallBack();

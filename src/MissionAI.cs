@@ -1,5 +1,6 @@
 using UnityEngine;
 
+public enum Mission { Mission1, Mission2, Mission3 }
 
 /// <summary>
 /// Per-scene mission setup; Awake publishes it as the static instance.
