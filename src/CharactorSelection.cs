@@ -65,16 +65,17 @@ public class CharactorSelection : MonoBehaviour
 
         }
     }
-    public void Buy()
+    public void Buy(int i)
     {
         Debug.Log(Id);
         // Refreshes the balance on opening the panel; BuyOk relies on this value.
         Money = PlayerPrefs.GetInt("money");
+        PlayerPrefs.SetInt("buyId", i);
         buyPanel.gameObject.SetActive(true);
     }
     public void BuyOk()
     {
-        // The character to buy comes from "buyId", written outside this class.
+        // The character to buy comes from "buyId", written by Buy with its button's index.
         Id = PlayerPrefs.GetInt("buyId");
         // Strictly greater: a balance exactly equal to the price is refused.
         if (Money > charactors[Id].GetComponent<CharactorsIds>().price)

@@ -103,6 +103,7 @@ public class GameManager : MonoBehaviour
 
 
 		orgPos = msnPanel.transform.position;
+		_audiosrc = GetComponent<AudioSource>();
 		StartCoroutine(HideMsnBrfLate());
 		shijian = m_leftTime;
 	}    
@@ -110,10 +111,13 @@ public class GameManager : MonoBehaviour
 
 	IEnumerator HideMsnBrfLate(){
 		yield return new WaitForSeconds(10f);
+		HideMsnBriefingNow();
 	}
 
 	public void ShowMsnBriefing(){
 	
+		lastMSg = gameMsgs.text;
+		msnPanel.transform.position = orgPos;
 		gameMsgs.text = string.Empty;
 		gameMsgs.text = lastMSg;
 		StartCoroutine(HideMsnBrfLate());
@@ -122,6 +126,7 @@ public class GameManager : MonoBehaviour
 
 	public void HideMsnBriefingNow(){
 		
+		msnPanel.transform.position = newPos;
 	}
 
 
@@ -217,6 +222,7 @@ public class GameManager : MonoBehaviour
     public void OpenTips()
     {
         AndroidTool.single.Ad2Func();
+        TIPS.SetActive(true);
     }
 
     public void BtnMainMenu(){
@@ -292,6 +298,7 @@ public class GameManager : MonoBehaviour
 	}
 
 	public void BtnMoreGames(){
+		AndroidTool.single.MoreGame();
 	}
 
 

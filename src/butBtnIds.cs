@@ -55,7 +55,7 @@ public class butBtnIds : MonoBehaviour
             {
                 AndroidTool.single.Ad2Func();
                 // Unlock is applied right after the ad call returns, not on an ad-finished
-                // callback, and it always sets "Player2".
+                // callback; it sets this button's own key and "Player2".
                 UnlockPlayerCallBack();
             }
         }
@@ -77,6 +77,7 @@ public class butBtnIds : MonoBehaviour
     {
         Debug.Log("解锁人物完成");
         PlayerPrefs.SetInt("Player2", 1);
+        PlayerPrefs.SetInt(gameObject.name, 1);
         lockChara.SetActive(false);
     }
     public void BackBtn()

@@ -71,9 +71,7 @@ public class charactorPowers : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows character two. The stats are loaded into this component's fields, but the sliders read
-    /// the fields of playerTwo's own charactorPowers, which are only these values when playerTwo is
-    /// this object.
+    /// Shows character two, loading its stats into this component's fields and the sliders.
     /// </summary>
     public void Next()
     {
@@ -85,9 +83,9 @@ public class charactorPowers : MonoBehaviour
 
 
 
-        speedValue(playerTwo.GetComponent<charactorPowers>().speed);
-        jumpValue(playerTwo.GetComponent<charactorPowers>().jump);
-        flyValue(playerTwo.GetComponent<charactorPowers>().fly);
+        speedValue(speed);
+        jumpValue(jump);
+        flyValue(fly);
         playerTwo.SetActive(true);
     }
 
@@ -106,9 +104,9 @@ public class charactorPowers : MonoBehaviour
 
 
 
-        speedValue(playerOne.GetComponent<charactorPowers>().speed);
-        jumpValue(playerOne.GetComponent<charactorPowers>().jump);
-        flyValue(playerOne.GetComponent<charactorPowers>().fly);
+        speedValue(speed);
+        jumpValue(jump);
+        flyValue(fly);
         playerOne.SetActive(true);
     }
 

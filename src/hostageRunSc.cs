@@ -19,6 +19,7 @@ public class hostageRunSc : MonoBehaviour
         {
             lady.GetComponent<SWS.splineMove>().StartMove();
             hostgeAnim.SetTrigger("run");
+            enabled = false;
         }
     }
 }

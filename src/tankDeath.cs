@@ -39,6 +39,7 @@ public class tankDeath : MonoBehaviour
             if (!rewardChk)
             {
                 JumpansSpeedControll.instance.Reward(30);
+                rewardChk = true;
             }
             flame2.SetActive(true);
             gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>().Stop();
