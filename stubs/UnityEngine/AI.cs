@@ -6,8 +6,18 @@ namespace UnityEngine.AI
         public float speed = 3.5f;
         public bool isStopped;
         public Vector3 destination;
-        public bool SetDestination(Vector3 target) { destination = target; return true; }
+        bool hasPath;
+
+        public bool SetDestination(Vector3 target) { destination = target; hasPath = true; return true; }
         public void Stop() => isStopped = true;
+
+        /// <summary>A physics step: speed * dt straight toward the destination, unless stopped or disabled.</summary>
+        internal void Walk(float dt)
+        {
+            if (!hasPath || isStopped || !enabled) return;
+            Vector3 to = destination - transform.position;
+            transform.position = to.magnitude <= speed * dt ? destination : transform.position + to.normalized * speed * dt;
+        }
     }
 }
 
