@@ -10,5 +10,6 @@ namespace ControlFreak2
         /// <summary>For a host: hold an axis at a value, as a touch control would.</summary>
         public static void SetAxis(string name, float value) => axes[name] = value;
         public static float GetAxis(string name) => axes.TryGetValue(name, out float v) ? v : 0;
+        internal static void Reset() => axes.Clear();
     }
 }

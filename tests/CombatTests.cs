@@ -129,7 +129,6 @@ public class CombatTests : World
     public void DoubleTapOnABuildingJumpsThePlayerAboveIt()
     {
         MainCamera();
-        ControlFreak2.CF2Input.SetAxis("Ray", 0);
         Activate(Add<BoxCollider>(At("build", new Vector3(0, 0, 30), "build")));
         var player = Ui<Rigidbody>().gameObject;
         Activate(Add<rayCastRope>(Obj(), r => { r.Player = player; r.MaxDubbleTapTime = 0.5f; }));
