@@ -211,6 +211,7 @@ public class CombatTests : World
         Hits(tank.transform, "bullet", 10, true);
         Assert.True(flame2.activeInHierarchy && nav.isStopped && !range.enabled);
         Assert.Equal(0, life.tankHealthImage.fillAmount);
+        Hits(tank.transform, "bullet", 2, true);
         Assert.Equal(130, PlayerPrefs.GetInt("money"));
         int shells = Count("shell");
         Frames(3);
