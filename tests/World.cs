@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -48,8 +47,4 @@ public abstract class World : IDisposable
     protected static T Ui<T>(string name = "ui") where T : Component => Activate(Add<T>(Obj(name)));
 
     protected static void Frames(float seconds) => Engine.Run(seconds);
-
-    /// <summary>Reads a private field of a script, for what the script keeps but shows nowhere.</summary>
-    protected static object Field(object o, string name) =>
-        o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 }
