@@ -89,7 +89,6 @@ namespace UnityEngine
     public static class Application
     {
         public static void LoadLevel(string name) => SceneManager.LoadScene(name);
-        public static string loadedLevelName => SceneManager.GetActiveScene().name;
     }
 
     /// <summary>Ints and floats by key, kept in a file so that a second start sees what the first saved.</summary>
