@@ -15,7 +15,6 @@ static class Look
     public static GameObject[] Objs(int n, bool on = true, GameObject parent = null, string name = "o") =>
         Enumerable.Range(0, n).Select(i => { var g = new GameObject(name); g.SetActive(on); g.transform.SetParent(parent?.transform); return g; }).ToArray();
     public static GameObject One(bool on = true) => Objs(1, on)[0];
-    public static T Make<T>(System.Action<T> set) where T : Component { var c = One(false).AddComponent<T>(); set(c); c.gameObject.SetActive(true); return c; }
 }
 
 public class MenuTests : World

@@ -2,10 +2,10 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Look;
 
 public class TweenTests : World
 {
-    static bool On(GameObject g) => g.activeInHierarchy;
 
     [Fact]
     public void LoadingBarClimbsToFullThenGamePlayOpens()

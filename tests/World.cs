@@ -44,6 +44,8 @@ public abstract class World : IDisposable
         return c;
     }
 
+    protected static T Make<T>(Action<T> set) where T : Component => Activate(Add(Obj(), set));
+
     protected static T Ui<T>(string name = "ui") where T : Component => Activate(Add<T>(Obj(name)));
 
     protected static void Frames(float seconds) => Engine.Run(seconds);
