@@ -77,9 +77,9 @@ public class charactorPowers : MonoBehaviour
     {
         playerOne.SetActive(false);
       
-        speed = PlayerPrefs.GetFloat("speed2");
-        jump = PlayerPrefs.GetFloat("jump2");
-        fly = PlayerPrefs.GetFloat("fly2");
+        speed = PlayerPrefs.GetFloat("speed2", 4);
+        jump = PlayerPrefs.GetFloat("jump2", 4);
+        fly = PlayerPrefs.GetFloat("fly2", 4);
 
 
 
@@ -98,9 +98,9 @@ public class charactorPowers : MonoBehaviour
     {
         playerTwo.SetActive(false);
     
-        speed = PlayerPrefs.GetFloat("speed1");
-        jump = PlayerPrefs.GetFloat("jump1");
-        fly = PlayerPrefs.GetFloat("fly1");
+        speed = PlayerPrefs.GetFloat("speed1", 4);
+        jump = PlayerPrefs.GetFloat("jump1", 4);
+        fly = PlayerPrefs.GetFloat("fly1", 4);
 
 
 
@@ -123,7 +123,7 @@ public class charactorPowers : MonoBehaviour
             // No purchase and no message when coins are short.
             if (userMoney >= buyingCoinsMoney)
             {
-                float sp1 = PlayerPrefs.GetFloat("speed1");
+                float sp1 = PlayerPrefs.GetFloat("speed1", 4);
                 sp1 = sp1 + 1;
                 
                 userMoney = userMoney - buyingCoinsMoney;
@@ -142,7 +142,7 @@ public class charactorPowers : MonoBehaviour
         {
             if (userMoney >= buyingCoinsMoney)
             {
-                float sp2 = PlayerPrefs.GetFloat("speed2");
+                float sp2 = PlayerPrefs.GetFloat("speed2", 4);
                 sp2 = sp2 + 1;
            
 
@@ -161,7 +161,7 @@ public class charactorPowers : MonoBehaviour
         {
             if (userMoney >= buyingCoinsMoney)
             {
-                float j1 = PlayerPrefs.GetFloat("jump1");
+                float j1 = PlayerPrefs.GetFloat("jump1", 4);
                 j1 = j1 + 1;
                 userMoney = userMoney - buyingCoinsMoney;
            
@@ -177,7 +177,7 @@ public class charactorPowers : MonoBehaviour
         {
             if (userMoney >= buyingCoinsMoney)
             {
-                float j2 = PlayerPrefs.GetFloat("jump2");
+                float j2 = PlayerPrefs.GetFloat("jump2", 4);
                 j2 = j2 + 1;
             
                 userMoney = userMoney - buyingCoinsMoney;
@@ -197,7 +197,7 @@ public class charactorPowers : MonoBehaviour
             if (userMoney >= buyingCoinsMoney)
             {
                
-                float f1 = PlayerPrefs.GetFloat("fly1");
+                float f1 = PlayerPrefs.GetFloat("fly1", 4);
                 f1 = f1 + 1;
          
                 userMoney = userMoney - buyingCoinsMoney;
@@ -212,7 +212,7 @@ public class charactorPowers : MonoBehaviour
         {
             if (userMoney >= buyingCoinsMoney)
             {
-                float f2 = PlayerPrefs.GetFloat("fly2");
+                float f2 = PlayerPrefs.GetFloat("fly2", 4);
                 f2 = f2 + 1;
             
                 userMoney = userMoney - buyingCoinsMoney;

@@ -113,33 +113,29 @@ public class ShopTests : World
     public void UpgradesSpendCoinsForTheShownCharacterAndSlidersShowItsStats()
     {
         PlayerPrefs.SetInt("money", 350);
-        PlayerPrefs.SetFloat("speed1", 4);
-        PlayerPrefs.SetFloat("fly2", 7);
         charactorPowers p = Powers();
         Frames(0.1f);
-        Assert.Equal(4, p.speedSl.value);
+        (float, float, float) Sliders() => (p.speedSl.value, p.jumpSl.value, p.flySl.value);
+        Assert.Equal((4f, 4f, 4f), Sliders());
 
-        p.speedIncrease();
-        Assert.Equal(5, PlayerPrefs.GetFloat("speed1"));
-        Assert.Equal(5, p.speedSl.value);
+        p.FlyIncrease();
+        Assert.Equal((5f, 250), (PlayerPrefs.GetFloat("fly1"), PlayerPrefs.GetInt("money")));
+        Assert.Equal((4f, 4f, 5f), Sliders());
 
         p.Next();
         Assert.True(p.playerTwo.activeInHierarchy);
         Assert.False(p.playerOne.activeInHierarchy);
-        Assert.Equal(0, p.speedSl.value);
-        Assert.Equal(7, p.flySl.value);
+        Assert.Equal((4f, 4f, 4f), Sliders());
         p.JumpIncrease();
-        p.FlyIncrease();
-        Assert.Equal(1, p.jumpSl.value);
-        Assert.Equal(8, p.flySl.value);
+        p.speedIncrease();
+        Assert.Equal((5f, 5f, 4f), Sliders());
         Assert.Equal(50, PlayerPrefs.GetInt("money"));
 
-        p.speedIncrease();
-        Assert.Equal(0, PlayerPrefs.GetFloat("speed2"));
+        p.FlyIncrease();
+        Assert.False(PlayerPrefs.HasKey("fly2"));
         Assert.Equal(50, PlayerPrefs.GetInt("money"));
 
         p.Previous();
-        Assert.Equal(5, p.speedSl.value);
-        Assert.Equal(0, p.flySl.value);
+        Assert.Equal((4f, 4f, 5f), Sliders());
     }
 }
