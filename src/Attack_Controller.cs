@@ -44,7 +44,7 @@ public class Attack_Controller : MonoBehaviour
                 
                 Debug.Log("Target : " + Hit.collider.gameObject.name);
                 attackTarget = Hit.collider.gameObject.transform;
-                Camera.main.transform.LookAt(attackTarget.forward);
+                Camera.main.transform.LookAt(attackTarget);
 
                 // A click during an attack still retargets and schedules another exit.
                 if (!isAttack)
@@ -85,10 +85,10 @@ public class Attack_Controller : MonoBehaviour
             }
            
 
-            if (Physics.Raycast(ray, out Hit, 80f) && Hit.collider.tag == "jumpObj")
+            if (!isAttack && Physics.Raycast(ray, out Hit, 80f) && Hit.collider.tag == "jumpObj")
             {
                 attackTarget = Hit.collider.gameObject.transform;
-                Camera.main.transform.LookAt(attackTarget.forward);
+                Camera.main.transform.LookAt(attackTarget);
                 // Untagged so the same jump object can only be used once.
                 Hit.collider.tag = "Untagged";
                 if (!isAttack)
@@ -159,7 +159,7 @@ public class Attack_Controller : MonoBehaviour
                     
                     Debug.Log("Target : " + Hit.collider.gameObject.name);
                     attackTarget = Hit.collider.gameObject.transform;
-                    Camera.main.transform.LookAt(attackTarget.forward);
+                    Camera.main.transform.LookAt(attackTarget);
 
                     if (!isAttack)
                     {

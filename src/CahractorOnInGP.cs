@@ -59,8 +59,7 @@ public class CahractorOnInGP : GenericBehaviour
 
     public void SpeedUp(float sp)
     {
-        // Anything other than players[0] being active counts as player two, so players needs at
-        // least two entries.
+        // Any character other than players[0] uses the second set of keys.
         if (players[0].activeInHierarchy)
         {
             speed = PlayerPrefs.GetFloat("speed1");
@@ -75,7 +74,7 @@ public class CahractorOnInGP : GenericBehaviour
             speed = PlayerPrefs.GetFloat("speed2");
             speed = speed + sp;
             PlayerPrefs.SetFloat("speed2", speed);
-            players[1].GetComponent<MoveBehaviour>().sprintSpeed = speed * 0.3f;
+            players[PlayerPrefs.GetInt("playerId")].GetComponent<MoveBehaviour>().sprintSpeed = speed * 0.3f;
         }
 
 
@@ -98,7 +97,7 @@ public class CahractorOnInGP : GenericBehaviour
             fly = PlayerPrefs.GetFloat("fly2");
             fly = fly + fl;
             PlayerPrefs.SetFloat("fly2", fly);
-            players[1].GetComponent<FlyBehaviour>().flyMaxVerticalAngle = fly * 6;
+            players[PlayerPrefs.GetInt("playerId")].GetComponent<FlyBehaviour>().flyMaxVerticalAngle = fly * 6;
         }
 
 
@@ -121,7 +120,7 @@ public class CahractorOnInGP : GenericBehaviour
             jump = PlayerPrefs.GetFloat("jump2");
             jump = jump + ju;
             PlayerPrefs.SetFloat("jump2", jump);
-            players[1].GetComponent<MoveBehaviour>().jumpHeight = jump * 3;
+            players[PlayerPrefs.GetInt("playerId")].GetComponent<MoveBehaviour>().jumpHeight = jump * 3;
         }
 
 

@@ -77,8 +77,8 @@ public class CharactorSelection : MonoBehaviour
     {
         // The character to buy comes from "buyId", written by Buy with its button's index.
         Id = PlayerPrefs.GetInt("buyId");
-        // Strictly greater: a balance exactly equal to the price is refused.
-        if (Money > charactors[Id].GetComponent<CharactorsIds>().price)
+        // A balance equal to the price is enough.
+        if (Money >= charactors[Id].GetComponent<CharactorsIds>().price)
         {
             charactors[Id].GetComponent<CharactorsIds>().lockCharactor = false;
             buyPanel.gameObject.SetActive(false);

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Lazy singleton over PlayerPrefs; every setter writes all four keys at once.
 /// </summary>
-public class Preferences : MonoBehaviour
+public class Preferences
 {
 	private static Preferences _instance;
 	
@@ -35,12 +35,12 @@ public class Preferences : MonoBehaviour
 	
 	void Load()
 	{
-		   // Missing keys read as 0, so on a fresh install Level and UnlockLevel load as 0,
-		   // replacing the field defaults of 1.
-		   _sound = PlayerPrefs.GetInt ("_sound");
+		   // A missing sound or unlock key reads as 1, so on a fresh install sound is on and level 1
+		   // is unlocked. Level reads as 0, which character select takes as the first play.
+		   _sound = PlayerPrefs.GetInt ("_sound", 1);
 
 			_Level = PlayerPrefs.GetInt ("_Level");
-            _LevelUnlock = PlayerPrefs.GetInt("_LevelUnlock");
+            _LevelUnlock = PlayerPrefs.GetInt("_LevelUnlock", 1);
 		_score = PlayerPrefs.GetInt ("_score");
 
 	}
@@ -58,7 +58,7 @@ public class Preferences : MonoBehaviour
 	public void Reset()
 	{
 		// Wipes every PlayerPrefs key, including level locks and mission counters, then reloads
-		// the zeroed values.
+		// the defaults.
 		PlayerPrefs.DeleteAll ();
 		PlayerPrefs.Save ();
 		

@@ -33,7 +33,7 @@ public class WaterImageMover : MonoBehaviour
             }
         }
 
-        if(count < Water.Length)
+        if(count < Water.Length - 1)
         {
             count++;
         }

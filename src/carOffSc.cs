@@ -40,9 +40,8 @@ public class carOffSc : MonoBehaviour
         }
         else if (other.tag == "point")
         {
-            // count can reach wayPoints.Length; wayPointFun then matches no index and keeps the
-            // old target until the next point resets to 0.
-            if (count < wayPoints.Length)
+            // After the last waypoint count wraps to 0, so the patrol loops.
+            if (count < wayPoints.Length - 1)
             {
                 count = count + 1;
                 // Collider is off for 3 seconds so the same point trigger is not counted again.

@@ -70,7 +70,10 @@ public class carThrowSc : MonoBehaviour
         PowerLine.SetActive(true);
         if (vehicle != null)
         {
-            // Force is along the car's own forward, which equals the player's after carrying.
+            // Released to physics and gravity; force is along the car's own forward, which equals
+            // the player's after carrying.
+            vehicle.GetComponent<Rigidbody>().isKinematic = false;
+            vehicle.GetComponent<Rigidbody>().useGravity = true;
             vehicle.GetComponent<Rigidbody>().AddForce(vehicle.transform.forward * 5000.0f);
         }
         throwChk = false;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Each frame rebuilds the player rotation from raw quaternion components, not angles.
+/// Each frame turns the player to the camera's yaw, keeping its own pitch and roll.
 /// </summary>
 public class charactorRotaion : MonoBehaviour
 {
@@ -19,14 +19,12 @@ public class charactorRotaion : MonoBehaviour
 
     void Update()
     {
-        // These are quaternion x, z and y fields (about -1..1), not degrees, used as a look
-        // direction.
-        player.x = PlayerT.transform.rotation.x;
-        player.z = PlayerT.transform.rotation.z;
-        CameraRotation.y = CameraRoat.transform.rotation.y;
+        // Euler angles in degrees.
+        player.x = PlayerT.transform.eulerAngles.x;
+        player.z = PlayerT.transform.eulerAngles.z;
+        CameraRotation.y = CameraRoat.transform.eulerAngles.y;
         player = new Vector3(player.x, CameraRotation.y, player.z);
-        // A zero vector here makes LookRotation return identity.
-        rotation = Quaternion.LookRotation(player);
+        rotation = Quaternion.Euler(player);
         PlayerT.transform.rotation = rotation;
     }
 }

@@ -50,9 +50,8 @@ public class death : MonoBehaviour
         }
         else if (other.tag == "point")
         {
-            // count may reach wayPoints.Length, leaving the previous target until the next point
-            // wraps to 0.
-            if (count < wayPoints.Length)
+            // After the last waypoint count wraps to 0, so the walk loops.
+            if (count < wayPoints.Length - 1)
             {
                 count = count + 1;
                 // Collider off for 3 seconds so one waypoint is not counted repeatedly.

@@ -56,9 +56,8 @@ public class playerHealth : MonoBehaviour
 
     public void PowerUp(float z)
     {
-        // The check uses the value before adding, so 9 + 40 gives 49. Only a call made above 10
-        // resets it to 10.
-        if (count <= 10)
+        // Health tops out at 10, so 9 + 40 gives 10.
+        if (count + z <= 10)
         {
             count = count + z;
             healthBar.DOFillAmount(count / 10, .15f);

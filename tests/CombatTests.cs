@@ -49,20 +49,21 @@ public class CombatTests : World
         Game();
         var player = At("player", Vector3.zero, "Player");
         Add<BoxCollider>(player);
-        var health = Activate(Add<playerHealth>(player, h => { h.healthBar = Ui<Image>(); h.count = 2; }));
+        var health = Activate(Add<playerHealth>(player, h => h.healthBar = Ui<Image>()));
         Activate(Add<playerDamage>(Trigger(new Vector3(10, 0, 0))));
-        var pickup = Add<powerUp>(Trigger(new Vector3(20, 0, 0)), u => u.power = 1);
+        var pickup = Add<powerUp>(Trigger(new Vector3(20, 0, 0)));
         Activate(Add<MapMarker>(pickup.gameObject));
 
         void Go(float x) { player.transform.position = new Vector3(x, 0, 0); Frames(0.1f); }
         Go(10);
-        Assert.Equal(1, health.count);
+        Assert.Equal(9, health.count);
         Go(20);
-        Assert.Equal(2, health.count);
+        Assert.Equal(10, health.count); // a 40-point pickup tops out at 10
         Assert.False(pickup.gameObject.activeInHierarchy);
         Assert.Null(pickup.GetComponent<MapMarker>());
 
-        foreach (float x in new[] { 10f, 0, 10, 20 }) Go(x);
+        for (int i = 0; i < 10; i++) { Go(0); Go(10); }
+        Go(20);
         Assert.Equal(0, health.count);
         Assert.False(Over);
         Frames(1);
@@ -87,6 +88,7 @@ public class CombatTests : World
         var enemy = Obj("enemy", tag: "Hit");
         var freeze = Obj("freeze", enemy);
         var target = At("target", new Vector3(0, 0, 20), "attackTarget", enemy, true);
+        target.transform.eulerAngles = new Vector3(0, 90, 0);
         Add<BoxCollider>(target);
         Activate(Add<SWS.splineMove>(enemy));
         Animator inner = Ui<Animator>();
@@ -106,7 +108,16 @@ public class CombatTests : World
         Assert.Equal("attack", inner.state);
         Assert.Equal(0, anim.speed);
         Assert.True(freeze.activeInHierarchy);
-        Frames(0.8f);
+        Assert.Equal(Vector3.forward, Camera.main.transform.forward); // toward the target
+
+        // A jump object clicked during the attack is left for later.
+        target.SetActive(false);
+        var jump = At("jump", new Vector3(0, 0, 30), "jumpObj", on: true);
+        Add<BoxCollider>(jump);
+        Input.Click(Centre);
+        Frames(0.1f);
+        Assert.Equal("jumpObj", jump.tag);
+        Frames(0.7f);
         Assert.True(hand.activeInHierarchy && !upper.activeInHierarchy);
         Frames(1.2f);
         Assert.Equal("attackBack", anim.state);
@@ -253,8 +264,8 @@ public class CombatTests : World
         var car = Walker(Vector3.zero, "car", false, g => Add<carOffSc>(g, c => { c.nav = g.GetComponent<NavMeshAgent>(); c.wayPoints = points; c.flame = Obj(); }));
         var civ = Civilian(new Vector3(0, 0, 5));
 
-        Frames(2.5f);
-        Assert.Equal(points[1].transform.position, car.transform.position);
+        Frames(5.5f);
+        Assert.Equal(points[0].transform.position, car.transform.position); // loops from the last one
         Assert.True(civ.GetComponent<Animator>().GetBool("death") && civ.GetComponent<NavMeshAgent>().isStopped);
     }
 
@@ -291,5 +302,15 @@ public class CombatTests : World
         Frames(1.1f);
         Assert.True(thrower.PowerLine.activeInHierarchy);
         Assert.True(car.transform.position.x > 100);
+
+        // A car without an agent is released to physics and gravity too.
+        var box = At("box", Vector3.zero, "car");
+        Add<BoxCollider>(box);
+        var body = Add<Rigidbody>(box);
+        box.SetActive(true);
+        Frames(0.1f);
+        thrower.Throw();
+        Frames(1.7f);
+        Assert.True(box.transform.position.x > 100 && body.useGravity);
     }
 }

@@ -28,16 +28,16 @@ public class GameplayTests : World
     [Fact]
     public void StatsComeFromPrefs()
     {
-        PlayerPrefs.SetInt("playerId", 1); PlayerPrefs.SetFloat("fly2", 5);
-        var p = Objs(2, false);
+        PlayerPrefs.SetInt("playerId", 2); PlayerPrefs.SetFloat("fly2", 5);
+        var p = Objs(3, false);
         var (m, f) = (p.Select(g => Add<MoveBehaviour>(g)).ToArray(), p.Select(g => Add<FlyBehaviour>(g)).ToArray());
         (float, float, float) Stats(int i) => (m[i].sprintSpeed, m[i].jumpHeight, f[i].flyMaxVerticalAngle);
         var gp = Make<CahractorOnInGP>(c => c.players = p);
-        Assert.Equal("01", Bits(p));
+        Assert.Equal("001", Bits(p));
         Engine.Frame();
-        Assert.Equal((1.2f, 12f, 30f), Stats(1));
+        Assert.Equal((1.2f, 12f, 30f), Stats(2));
         gp.SpeedUp(1);
-        Assert.Equal((1.5f, 5f, 4f, (2f, 1.5f, 60f)), (m[1].sprintSpeed, PlayerPrefs.GetFloat("speed2"), PlayerPrefs.GetFloat("speed1"), Stats(0)));
+        Assert.Equal((1.5f, 5f, 4f, (2f, 1.5f, 60f)), (m[2].sprintSpeed, PlayerPrefs.GetFloat("speed2"), PlayerPrefs.GetFloat("speed1"), Stats(0)));
     }
 
     [Fact]

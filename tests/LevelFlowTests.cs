@@ -122,14 +122,16 @@ public class LevelFlowTests : World
         var mover = Activate(Add<objMOve>(Obj())).transform;
         var body = Obj();
         body.transform.eulerAngles = new Vector3(0, 0, 90);
-        Activate(Add<charactorRotaion>(body, r => { r.PlayerT = body; r.CameraRoat = Obj(); }));
+        var head = Obj();
+        head.transform.eulerAngles = new Vector3(0, 90, 0);
+        Activate(Add<charactorRotaion>(body, r => { r.PlayerT = body; r.CameraRoat = head; }));
         CF2Input.SetAxis("FMove", 1);
         CF2Input.SetAxis("FUD", -1);
         Frames(1);
         Assert.Equal(110, cam.eulerAngles.y, 1);
         Vector3 at = mover.position;
         Assert.True(Near(new Vector3(-20, -20, 0), at));
-        Assert.True(Near(Vector3.up, body.transform.up));
+        Assert.True(Near(Vector3.right, body.transform.forward) && Near(Vector3.forward, body.transform.up)); // camera's yaw, own roll
 
         CF2Input.SetAxis("FMove", 0.4f);
         CF2Input.SetAxis("FUD", 0);

@@ -143,8 +143,8 @@ public class MenuTests : World
         string Saved() => string.Join(",", new[] { "_sound", "_Level", "_LevelUnlock", "_score", "Level5" }.Select(k => PlayerPrefs.GetInt(k, -1)));
         PlayerPrefs.SetInt("Level5", 1);
         (p.Level, p.Score) = (4, 9);
-        Assert.Equal("0,4,0,9,1", Saved());
+        Assert.Equal("1,4,1,9,1", Saved());
         p.Reset();
-        Assert.Equal(("-1,-1,-1,-1,-1", 0), (Saved(), p.Level));
+        Assert.Equal(("-1,-1,-1,-1,-1", 0, 1, 1), (Saved(), p.Level, p.UnlockLevel, p.Sound));
     }
 }
