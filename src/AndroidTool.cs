@@ -119,6 +119,6 @@ public class AndroidTool : MonoBehaviour
     public void RemoveEvent(AndroidToolEnum type, AdCallBack callBack)
     {
         // Removing the only callback leaves null, so a later success for that type throws.
-        actions[(int)type] = (AdCallBack)Delegate.Remove((AdCallBack)actions[(int)type], callBack);
+        actions[(int)type] = Delegate.Remove(actions[(int)type], callBack);
     }
 }

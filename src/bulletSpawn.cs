@@ -55,13 +55,13 @@ public class bulletSpawn : MonoBehaviour
         if (muzzleFlash && gunChk == false)
         {
             GameObject muzzleClone;
-            muzzleClone = Instantiate(muzzleFlash, muzzleFlashSpawn.position, muzzleFlashSpawn.rotation) as GameObject;
+            muzzleClone = Instantiate(muzzleFlash, muzzleFlashSpawn.position, muzzleFlashSpawn.rotation);
             Destroy(muzzleClone, flashDestroyTime);
         }
         if(gunChk == true)
         {
             GameObject gunMuzzlrClone;
-            gunMuzzlrClone = Instantiate(gunMuzzleFlash, gunMuzzleSpawn.position, gunMuzzleSpawn.rotation) as GameObject;
+            gunMuzzlrClone = Instantiate(gunMuzzleFlash, gunMuzzleSpawn.position, gunMuzzleSpawn.rotation);
             Destroy(gunMuzzlrClone, gunFlaDes);
         }
     }

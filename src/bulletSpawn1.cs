@@ -70,8 +70,8 @@ public class bulletSpawn1 : MonoBehaviour {
         {
             GameObject muzzleClone;
             GameObject muzzleClone1;
-            muzzleClone = Instantiate(muzzleFlash, muzzleFlashSpawn.position, muzzleFlashSpawn.rotation) as GameObject;
-            muzzleClone1 = Instantiate(muzzleFlash, muzzleFlashSpawn1.position, muzzleFlashSpawn1.rotation) as GameObject;
+            muzzleClone = Instantiate(muzzleFlash, muzzleFlashSpawn.position, muzzleFlashSpawn.rotation);
+            muzzleClone1 = Instantiate(muzzleFlash, muzzleFlashSpawn1.position, muzzleFlashSpawn1.rotation);
             Destroy(muzzleClone, flashDestroyTime);
             Destroy(muzzleClone1, flashDestroyTime);
         }
