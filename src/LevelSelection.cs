@@ -103,7 +103,7 @@ public class LevelSelection : MonoBehaviour
         }
 
         // Once Level29 is unlocked, the unlock-all button is hidden.
-        if (PlayerPrefs.GetInt("Level" + (29), 0) == 1)
+        if (PlayerPrefs.GetInt("Level29", 0) == 1)
         {
             lockAllBtn.SetActive(false);
         }

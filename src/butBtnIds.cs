@@ -29,7 +29,6 @@ public class butBtnIds : MonoBehaviour
     }
     public void onClick()
     {
-        id = this.id;
         // Other scenes read "playerId" to decide which character to activate, so it must match
         // their array indices.
         PlayerPrefs.SetInt("playerId", id);

@@ -25,7 +25,7 @@ public class playerHealth : MonoBehaviour
     {
        
      count = 10;
-        healthBar.fillAmount = 10 / 10f;
+        healthBar.fillAmount = count / 10f;
        
     }
     // Update is called once per frame
@@ -39,7 +39,7 @@ public class playerHealth : MonoBehaviour
             count = 10;
             // count is a float, so count / 10 keeps fractions.
             healthBar.DOFillAmount(count / 10, .15f);
-            GameManager.instance.FUHUO = false;;
+            GameManager.instance.FUHUO = false;
         }
         // chk stops deathFun from being scheduled again on every frame while health stays at or
         // below zero.
