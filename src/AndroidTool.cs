@@ -11,14 +11,14 @@ public class AndroidTool : MonoBehaviour
     public delegate void AdCallBack();
     private static string
         objName = "AndroidObj",//实例化对象名字
-    gameVideo1 = "GameVideo1",//视频广告方法名
-    gameVideo2 = "ChaPing",//插屏广告方法名
-    gameVideo4 = "KeFu",//客服方法名
-    gameVideo5 = "MoreGame",//更多游戏方法名
-    gameVideo6 = "Quit",//退出广告方法名
-    gameVideo7 = "TimerAD",//定时广告方法名
-    gameVideo8 = "banner",//banner广告方法名
-    YinSi = "YinSi";//隐私政策方法名
+    videoAd = "GameVideo1",//视频广告方法名
+    interstitialAd = "ChaPing",//插屏广告方法名
+    customerService = "KeFu",//客服方法名
+    moreGames = "MoreGame",//更多游戏方法名
+    quitAd = "Quit",//退出广告方法名
+    timerAd = "TimerAD",//定时广告方法名
+    bannerAd = "banner",//banner广告方法名
+    privacyPolicy = "YinSi";//隐私政策方法名
     private static AndroidTool _single;
     /// <summary>
     /// Lazily creates a persistent host object; its name must match what the Java side messages
@@ -66,41 +66,41 @@ public class AndroidTool : MonoBehaviour
     {
         // Replaces any earlier callback for this type instead of adding to it.
         actions[(int)type] = callBack;
-        Ad1Func(type);
+        ShowVideoAd(type);
     }
-    private void Ad1Func(AndroidToolEnum i = AndroidToolEnum.None)
+    private void ShowVideoAd(AndroidToolEnum i = AndroidToolEnum.None)
     {
         int index = (int)i;
         Debug.Log(string.Format("视频广告{0}", i));
-        jo.Call(gameVideo1, index.ToString());
+        jo.Call(videoAd, index.ToString());
     }
-    public void Ad2Func()
+    public void ShowInterstitialAd()
     {
         Debug.Log(string.Format("插屏广告"));
-        jo.Call(gameVideo2);
+        jo.Call(interstitialAd);
     }
     public void KeFu()
     {
        
         Debug.Log("客服");
-        jo.Call(gameVideo4);
+        jo.Call(customerService);
     }
     public void MoreGame()
     {
         
         Debug.Log("更多精彩");
-        jo.Call(gameVideo5);
+        jo.Call(moreGames);
     }
     public void YinSiButton()
     {
        
         Debug.Log("隐私政策");
-        jo.Call(YinSi);
+        jo.Call(privacyPolicy);
     }
     public void ExitCallBack()
     {
         Debug.Log(string.Format("退出广告"));
-        jo.Call(gameVideo6);
+        jo.Call(quitAd);
     }
     /// <summary>
     /// Called from Java with the type index as text; an unknown index throws from the dictionary,

@@ -34,7 +34,7 @@ public class CharacterButton : MonoBehaviour
             if (ClickTime == 1)
             {
                 ClickTime = 0;
-                AndroidTool.single.Ad2Func();
+                AndroidTool.single.ShowInterstitialAd();
             }
         }
     }
@@ -58,7 +58,7 @@ public class CharacterButton : MonoBehaviour
             if (ClickTime == 1)
             {
                 ClickTime = 0;
-                AndroidTool.single.Ad2Func();
+                AndroidTool.single.ShowInterstitialAd();
             }
         }
     }

@@ -132,7 +132,7 @@ public class GameManager : MonoBehaviour
 
 	public void BtnPause(){
 		Time.timeScale = 0.0f;		
-		AndroidTool.single.Ad2Func();
+		AndroidTool.single.ShowInterstitialAd();
         dailPause.SetActive (true);
 		dailGamePlay.SetActive (false);
 	}
@@ -221,7 +221,7 @@ public class GameManager : MonoBehaviour
 
     public void OpenTips()
     {
-        AndroidTool.single.Ad2Func();
+        AndroidTool.single.ShowInterstitialAd();
         TIPS.SetActive(true);
     }
 
@@ -233,7 +233,7 @@ public class GameManager : MonoBehaviour
 	
 	public void GameOver()
 	{
-		AndroidTool.single.Ad2Func();
+		AndroidTool.single.ShowInterstitialAd();
 		FuhuoPanel.SetActive (true);
 		// With timeScale 0, deltaTime is 0, so the countdown and scaled waits halt until the
 		// player revives or declines.
@@ -271,7 +271,7 @@ public class GameManager : MonoBehaviour
 		
 		dailGameOver.SetActive(true);
         Debug.Log("GameOver");
-        AndroidTool.single.Ad2Func();
+        AndroidTool.single.ShowInterstitialAd();
     }
     public void BtnReplay(){
 		SceneManager.LoadScene("GamePlay");
@@ -285,7 +285,7 @@ public class GameManager : MonoBehaviour
 		
         dialLevelComplete.SetActive(true);
         Debug.Log("GameOver");
-        AndroidTool.single.Ad2Func();
+        AndroidTool.single.ShowInterstitialAd();
 		// isLC stops the Update countdown, so the timer cannot call GameOver after completion.
 		isLC = true;
 	}

@@ -165,7 +165,7 @@ public class LevelSelection : MonoBehaviour
         // character select.
         if (PlayerPrefs.GetInt("Level" + Preferences.Instance.Level, 0) == 0)
         {
-            AndroidTool.single.Ad2Func();
+            AndroidTool.single.ShowInterstitialAd();
             UnlockLevelCallBack();
         }
         else
@@ -201,7 +201,7 @@ public class LevelSelection : MonoBehaviour
 
         if (PlayerPrefs.GetInt("Level" + Preferences.Instance.Level, 0) == 0)
         {
-            AndroidTool.single.Ad2Func();
+            AndroidTool.single.ShowInterstitialAd();
             UnlockLevelCallBack();
         }
         else

@@ -52,7 +52,7 @@ public class butBtnIds : MonoBehaviour
             }
             else
             {
-                AndroidTool.single.Ad2Func();
+                AndroidTool.single.ShowInterstitialAd();
                 // Unlock is applied right after the ad call returns, not on an ad-finished
                 // callback; it sets this button's own key and "Player2".
                 UnlockPlayerCallBack();
@@ -66,7 +66,7 @@ public class butBtnIds : MonoBehaviour
             }
             else
             {
-                AndroidTool.single.Ad2Func();
+                AndroidTool.single.ShowInterstitialAd();
                 UnlockPlayerCallBack();
             }
         }

@@ -15,7 +15,7 @@ public class AdTests : World
     {
         int rewarded = 0;
         AndroidTool tool = AndroidTool.single;
-        tool.Ad2Func();
+        tool.ShowInterstitialAd();
         tool.KeFu();
         tool.MoreGame();
         tool.YinSiButton();
