@@ -11,8 +11,8 @@ public class camerRotate2 : MonoBehaviour
     public float minAnglefA;
     public float maxAnglef;
     public float maxAnglefA;
-    Vector3 tempMax;
-    Vector3 tempMin;
+    Vector3 snapBackMax;
+    Vector3 snapBackMin;
     float angle;
     float A;
     float temp2;
@@ -30,8 +30,8 @@ public class camerRotate2 : MonoBehaviour
         maxAnglef = angle + 45;
         minAnglefA = angle - 40;
         maxAnglefA = angle + 40;
-        tempMax = new Vector3(this.transform.eulerAngles.x, maxAnglefA , this.transform.eulerAngles.z);
-        tempMin = new Vector3(this.transform.eulerAngles.x, minAnglefA, this.transform.eulerAngles.z);
+        snapBackMax = new Vector3(this.transform.eulerAngles.x, maxAnglefA , this.transform.eulerAngles.z);
+        snapBackMin = new Vector3(this.transform.eulerAngles.x, minAnglefA, this.transform.eulerAngles.z);
     }
 
     // Update is called once per frame
@@ -41,11 +41,11 @@ public class camerRotate2 : MonoBehaviour
         // Past a hard limit it snaps 5° inside, so the next frame is back in range.
         if (transform.eulerAngles.y > maxAnglef)
         {
-            transform.eulerAngles = tempMax;
+            transform.eulerAngles = snapBackMax;
         }
         else if(transform.eulerAngles.y < minAnglef)
         {
-            transform.eulerAngles = tempMin;
+            transform.eulerAngles = snapBackMin;
         }
 
         if (InputH > 0.0f)

@@ -8,7 +8,7 @@ public class rayCastRope : MonoBehaviour
     public GameObject[] playersArray;
     public bool fireChk;
     bool rayChk;
-    GameObject temp;
+    GameObject jumpTarget;
     public bool fireChkL;
     float time;
     Touch touch;
@@ -74,14 +74,14 @@ public class rayCastRope : MonoBehaviour
                         {
 
                             fireChk = true;
-                            temp = hit.collider.gameObject;
+                            jumpTarget = hit.collider.gameObject;
                             hitCount = 0;
                         }
                         else if (hit.collider.tag == "buildL")
                         {
 
                             fireChkL = true;
-                            temp = hit.collider.gameObject;
+                            jumpTarget = hit.collider.gameObject;
                             hitCount = 0;
                         }
                     }
@@ -106,14 +106,14 @@ public class rayCastRope : MonoBehaviour
             fireChk = false;
             // The target is 15 units above the hit object, with jump power 5, one jump, lasting 2
             // s.
-            Player.GetComponent<Rigidbody>().DOJump(new Vector3(temp.transform.position.x, temp.transform.position.y+15, temp.transform.position.z), 5, 1, 2);
+            Player.GetComponent<Rigidbody>().DOJump(new Vector3(jumpTarget.transform.position.x, jumpTarget.transform.position.y+15, jumpTarget.transform.position.z), 5, 1, 2);
 
         }
         else if (fireChkL)
         {
             fireChkL = false;
             // For "buildL" the target is 55 units up, with power 15, lasting 3 s.
-            Player.GetComponent<Rigidbody>().DOJump(new Vector3(temp.transform.position.x, temp.transform.position.y + 55, temp.transform.position.z), 15, 1, 3);
+            Player.GetComponent<Rigidbody>().DOJump(new Vector3(jumpTarget.transform.position.x, jumpTarget.transform.position.y + 55, jumpTarget.transform.position.z), 15, 1, 3);
 
         }
 
