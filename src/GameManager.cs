@@ -359,7 +359,7 @@ public class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Killeds the Person.
+	/// Shows the briefing with the message that a person was killed.
 	/// </summary>
 	public void KilledPerson()
 	{
